@@ -79,6 +79,8 @@ public class GameControl : MonoBehaviour
 		Invoke("adsfun", 0.2f);
 		Time.timeScale = 1.0f;
 		gameState = GameState.playing;
+		cloudStatus = true;
+		upper = true;
 		playerTrans.GetComponent<TrailRenderer>().enabled = false;
 		// Run setup happens in Awake, so the player must already exist in the scene with the
 		// Player tag.

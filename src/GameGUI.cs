@@ -206,6 +206,7 @@ public class GameGUI : MonoBehaviour
 		// scene replaces the first.
 		GameGUI.SP = this;
 		GameGUI.score = 0;
+		GameGUI.pause = false;
 		this.scoreStyle = new GUIStyle();
 		this.pauseStyle = new GUIStyle();
 		this.scoreStyle.font = this.bubble;
