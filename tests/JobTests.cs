@@ -380,7 +380,7 @@ public class JobTests
 		Play.Restart(this, nameof(TheBestScoreIsKeptAcrossARestartAndOnlyABetterOneReplacesIt));
 	}
 
-	public void TheBestScoreIsKeptAcrossARestartAndOnlyABetterOneReplacesIt()
+	void TheBestScoreIsKeptAcrossARestartAndOnlyABetterOneReplacesIt()
 	{
 		Play.Start();
 		int best = PlayerPrefs.GetInt("BestScorePlatforms", 0);
@@ -409,10 +409,11 @@ public class JobTests
 		Assert.True(GameGUI.pause && AudioListener.pause);
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(Play.Drawn("pauseLabelTexture"));
+		Play.Said();
 		Play.Press("resumeTexture");
 		Assert.False(GameGUI.pause || AudioListener.pause);
 		Assert.Equal(1, Time.timeScale);
-		Play.Said();
+		Assert.Contains("ad: banner hidden", Play.Said());
 		Play.Escape();
 		Assert.True(GameGUI.pause);
 		Assert.Contains("ad: banner shown", Play.Said());

@@ -33,7 +33,7 @@ static class Play
 	public static void Restart(object test, string method)
 	{
 		Type type = new App().LoadFromAssemblyPath(test.GetType().Assembly.Location).GetType(test.GetType().FullName);
-		type.GetMethod(method).Invoke(Activator.CreateInstance(type), BindingFlags.DoNotWrapExceptions, null, null, null);
+		type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(Activator.CreateInstance(type), BindingFlags.DoNotWrapExceptions, null, null, null);
 	}
 
 	class App : AssemblyLoadContext
@@ -115,11 +115,12 @@ static class Play
 		get { return Find("Player").transform; }
 	}
 
-	// A copy of the scene's prefab where the player is: the next physics step makes the contact,
-	// and a force it gives acts in the step after.
+	// A copy of the scene's prefab where the player will be after the next physics step, which
+	// makes the contact; a force it gives acts in the step after.
 	public static Transform Hit(Transform prefab, Transform player = null)
 	{
-		Transform made = (Transform)UnityEngine.Object.Instantiate(prefab, (player ?? Player).position, Quaternion.identity);
+		player = player ?? Player;
+		Transform made = (Transform)UnityEngine.Object.Instantiate(prefab, player.position + player.rigidbody.velocity * 0.02f, Quaternion.identity);
 		Frames(3);
 		return made;
 	}
