@@ -82,7 +82,8 @@ namespace UnityEngine
 			foreach (var call in invokes.Where(c => c.due <= time).ToArray())
 			{
 				invokes.Remove(call);
-				Send(call.script, call.method, null);
+				if (scene.Contains(call.script.gameObject))
+					Send(call.script, call.method, null);
 			}
 			gui.Clear();
 			click = tap;
@@ -99,7 +100,6 @@ namespace UnityEngine
 		static void Remove(GameObject o)
 		{
 			scene.Remove(o);
-			o.transform.parent = null;
 			foreach (Transform child in o.transform)
 				Remove(child.gameObject);
 		}
@@ -125,7 +125,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().ToArray())
 				{
-					if (script.started && o.activeInHierarchy && scene.Contains(o))
+					if (script.started && o.activeInHierarchy)
 						Send(script, method, null);
 				}
 			}
@@ -183,11 +183,10 @@ namespace UnityEngine
 
 		static void Enter(Collider self, Collider other)
 		{
+			if (!self.gameObject.activeInHierarchy)
+				return;
 			foreach (MonoBehaviour script in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
-			{
-				if (self.gameObject.activeInHierarchy)
-					Engine.Send(script, "OnTriggerEnter", other);
-			}
+				Engine.Send(script, "OnTriggerEnter", other);
 		}
 
 		static bool Overlap(Transform a, Transform b)
