@@ -45,6 +45,7 @@ public class Playermovement : MonoBehaviour
 				// The trail stays off until a booster is hit.
 				transform.GetComponent<TrailRenderer> ().enabled = false;
 				StartGame ();
+				
 	}
 	void StartGame(){
 		// A true effects flag means sound is off. Every PlayOneShot below is guarded by !effects
