@@ -29,7 +29,7 @@ public class GameControl : MonoBehaviour
 	float k, feederCount;
 	bool upper, cloudStatus;
 	int gameLogic = 0; public bool patrenLogic = false;
-	public static bool fire;
+	public static bool fire, fire2;
 	public Transform explode;
 	public static bool feederStatus, divideTasks;
 	public static Vector3 firePos;
@@ -129,17 +129,18 @@ public class GameControl : MonoBehaviour
 		{
 			feederCount++;
 			// Counts frames, not seconds. At 60 fps, 1200 frames is about 20 seconds of feeder
-			// effect. The counter is shared by both players, so with both fed it advances twice
-			// per frame.
+			// effect. The counter is shared by both players; this block counts while player one
+			// is active and then restores both.
 			if (feederCount == 1200)
 			{
 				playerTrans.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+				player2.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
 				feederStatus = false;
 				feederCount = 0;
 			}
 		}
 
-		if (doubleGameStart && feederStatus && player2.activeSelf)
+		if (doubleGameStart && feederStatus && player2.activeSelf && !playerTrans.activeSelf)
 		{
 			feederCount++;
 			if (feederCount == 1200)
@@ -178,12 +179,12 @@ public class GameControl : MonoBehaviour
 			fire = false;
 		}
 
-		if (doubleGameStart && fire && player2.activeSelf)
+		if (doubleGameStart && fire2 && player2.activeSelf)
 		{
 			Transform explodeObject;
 			explodeObject = Instantiate(explode, firePos, Quaternion.identity) as Transform;
 			player2.transform.position = new Vector3(player2.transform.position.x, player2.transform.position.y, -6f);
-			fire = false;
+			fire2 = false;
 		}
 
 		// The two backgrounds leapfrog. Each one jumps 50 above the other once the camera passes
@@ -316,6 +317,10 @@ public class GameControl : MonoBehaviour
 					{
 						PlatformMaintenaince(height1);
 					}
+				}
+				else if (height1 < height2 - 30)
+				{
+					GameOver();
 				}
 			}
 		}

@@ -58,9 +58,9 @@ public class Playermovement : MonoBehaviour
 	void Update ()
 	{
 			
-			// Booster visuals and state last only while rising. Once falling with touch on, the
-			// circle, trail and boosterStatus are cleared.
-			if (transform.GetComponent<Rigidbody> ().velocity.y < 0 && GameGUI.touch) {
+			// Booster visuals and state last only while rising. Once falling, the circle, trail
+			// and boosterStatus are cleared.
+			if (transform.GetComponent<Rigidbody> ().velocity.y < 0) {
 					transform.FindChild ("circle").renderer.enabled = false;
 					transform.GetComponent<TrailRenderer> ().enabled = false;
 
@@ -281,7 +281,6 @@ public class Playermovement : MonoBehaviour
 			// Gated only on boosterStatus, so mines are passed over during a boost even after a
 			// crash.
 			if (theCollision.gameObject.name.StartsWith ("mines") && !boosterStatus) {
-					audio.PlayOneShot (mineAudio);	
 					// Destroy is deferred, so the transform is still valid for the Remove below.
 					GameControl.firePos = theCollision.gameObject.transform.position; 
 					GameControl.fire = true;

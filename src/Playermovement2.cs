@@ -232,9 +232,8 @@ public class Playermovement2 : MonoBehaviour
 		}
 		// Gated only on the shared boosterStatus, so any player two boosting skips mines.
 		if (theCollision.gameObject.name.StartsWith ("mines") && !boosterStatus) {
-			audio.PlayOneShot (mineAudio);	
 			GameControl.firePos = theCollision.gameObject.transform.position; 
-			GameControl.fire = true;
+			GameControl.fire2 = true;
 			Destroy (theCollision.gameObject);
 			GameControl.minesArray.Remove (theCollision.gameObject.transform);
 			

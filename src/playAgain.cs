@@ -180,7 +180,7 @@ public class playAgain : MonoBehaviour {
 
 		GUI.Button (new Rect (scorePos.x, scorePos.y, scorePos.width, scorePos.height), "" + GameGUI.score, scoreStyle);
 		GUI.Button (new Rect (bestPos.x, bestPos.y, bestPos.width, bestPos.height), "最佳音乐", bestScoreStyle);
-		GUI.Button (new Rect (bestScoreNumPos.x, bestScoreNumPos.y, bestScoreNumPos.width, bestScoreNumPos.height), "" + bestScore, bestScoreStyle);
+		GUI.Button (new Rect (bestScoreNumPos.x, bestScoreNumPos.y, bestScoreNumPos.width, bestScoreNumPos.height), "" + bestScore, bestscoreNumStyle);
 
 
 		if (GUI.Button (restartRect, string.Empty, replayButtonstyle)) {

@@ -251,6 +251,15 @@ public class JobTests
 			Play.Frames(1);
 		Play.Frames(1);
 		Assert.False(player.FindChild("circle").renderer.enabled || player.GetComponent<TrailRenderer>().enabled);
+
+		Play.Press("pauseTexture");
+		Play.Press("ManuTexture");
+		Play.Frames(1);
+		player = Play.Player;
+		Play.Hit(Play.Control.booster);
+		Assert.True(player.FindChild("circle").renderer.enabled);
+		Play.Lift(player, player.position.y);
+		Assert.False(player.FindChild("circle").renderer.enabled || player.GetComponent<TrailRenderer>().enabled);
 	}
 
 	// The feeder's timer counts frames, paused or not.
@@ -269,6 +278,17 @@ public class JobTests
 		Assert.Equal(3, Play.Player.localScale.x);
 		Play.Frames(10);
 		Assert.Equal(1.5f, Play.Player.localScale.x);
+
+		Play.Press("pauseTexture");
+		Play.Hit(Play.Control.PlayerStatue);
+		Transform two = Play.Find("Player2").transform;
+		Play.Hit(Play.Control.feeder);
+		Play.Hit(Play.Control.feeder, two);
+		Play.Press("pauseTexture");
+		Play.Frames(1185);
+		Assert.Equal((3f, 3f), (Play.Player.localScale.x, two.localScale.x));
+		Play.Frames(15);
+		Assert.Equal((1.5f, 1.5f), (Play.Player.localScale.x, two.localScale.x));
 	}
 
 	[Fact]
@@ -303,6 +323,14 @@ public class JobTests
 		float x = two.position.x;
 		Play.Frames(6);
 		Assert.InRange(two.position.x - x, 1, 3);
+
+		Play.Hit(Play.Control.PlayerStatue, two);
+		Assert.True(Play.Player.gameObject.activeSelf && GameControl.doublePlayer);
+		Play.Player.position = new Vector3(10, two.position.y, 12);
+		Play.Hit(Play.Control.mine, two);
+		Assert.Equal((12f, -6f), (Play.Player.position.z, two.position.z));
+		Play.Fall();
+		Assert.True(Play.GameOver);
 	}
 
 	[Fact]

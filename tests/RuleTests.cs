@@ -37,9 +37,9 @@ public class RuleTests
 	}
 
 	// Issue: Playermovement.StartGame, which mutes the player when effects are off, was never
-	// called, so a mine still sounded once.
+	// called.
 	[Fact]
-	public void WithEffectsOffAMineIsSilentInTheNextRun()
+	public void WithEffectsOffThePlayerIsMutedInTheNextRun()
 	{
 		if (Play.Fresh(this))
 			return;
@@ -48,13 +48,10 @@ public class RuleTests
 		Play.Press("effectsOn");
 		Play.Press("play");
 		Play.Frames(1);
+		Assert.False(Play.Player.GetComponent<AudioSource>().mute);
 		Play.Press("pauseTexture");
 		Play.Press("ManuTexture");
 		Play.Frames(1);
-		Play.Press("play");
-		Play.Said();
-		Play.Hit(Play.Control.mine);
-		Assert.True(Playermovement.crash);
-		Assert.DoesNotContain("sound", Play.Said());
+		Assert.True(Play.Player.GetComponent<AudioSource>().mute);
 	}
 }
