@@ -37,11 +37,6 @@ public class GameControl : MonoBehaviour
 	private Renderer[] cherryRenderer, redAppleRenderer, goldenAppleRenderer, bananaRenderer;
 	public GameObject ads;
 
-	static GameControl()
-	{
-
-	}
-
 	void Awake()
 	{
 		playerTrans = GameObject.FindGameObjectWithTag("Player");

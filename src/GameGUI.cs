@@ -195,13 +195,9 @@ public class GameGUI : MonoBehaviour
 
 	public GameObject ads;
 
-	static GameGUI()
-	{
-	}
-
 	private void Awake()
 	{
-		MonoBehaviour.print("start Game GUI");
+		print("start Game GUI");
 		// Singleton handle. Whichever instance runs Awake last wins, so a second GameGUI in a
 		// scene replaces the first.
 		GameGUI.SP = this;
@@ -354,18 +350,18 @@ public class GameGUI : MonoBehaviour
 		// Touch positions have their origin at the bottom-left, while GUI rects are measured from
 		// the top. So each hit rect flips y to Screen.height - y - height. For example, on a
 		// 1280-high screen a button at y=640 with height 120 is hit-tested at y=520.
-		this.touchPlayRect = new Rect((float)this.playPos.x, (float)(Screen.height - this.playPos.y - this.playPos.height), (float)this.playPos.width, (float)this.playPos.height);
-		this.touchMoreAppsRect = new Rect((float)this.morefunPos.x, (float)(Screen.height - this.morefunPos.y - this.morefunPos.height), (float)this.morefunPos.width, (float)this.morefunPos.height);
-		this.touchShareRect = new Rect((float)this.sharePos.x, (float)(Screen.height - this.sharePos.y - this.sharePos.height), (float)this.sharePos.width, (float)this.sharePos.height);
-		this.touchRateRect = new Rect((float)this.ratePos.x, (float)(Screen.height - this.ratePos.y - this.ratePos.height), (float)this.ratePos.width, (float)this.ratePos.height);
-		this.touchManuRect = new Rect((float)this.manuPos.x, (float)(Screen.height - this.manuPos.y - this.manuPos.height), (float)this.manuPos.width, (float)this.manuPos.height);
-		this.touchResumeRect = new Rect((float)this.resumePos.x, (float)(Screen.height - this.resumePos.y - this.resumePos.height), (float)this.resumePos.width, (float)this.resumePos.height);
-		this.touchRestartRect = new Rect((float)this.restartPos.x, (float)(Screen.height - this.restartPos.y - this.restartPos.height), (float)this.restartPos.width, (float)this.restartPos.height);
-		this.touchYesRect = new Rect((float)this.yesPos.x, (float)(Screen.height - this.yesPos.y - this.yesPos.height), (float)this.yesPos.width, (float)this.yesPos.height);
-		this.touchNoRect = new Rect((float)this.noPos.x, (float)(Screen.height - this.noPos.y - this.noPos.height), (float)this.noPos.width, (float)this.noPos.height);
+		this.touchPlayRect = new Rect(this.playPos.x, Screen.height - this.playPos.y - this.playPos.height, this.playPos.width, this.playPos.height);
+		this.touchMoreAppsRect = new Rect(this.morefunPos.x, Screen.height - this.morefunPos.y - this.morefunPos.height, this.morefunPos.width, this.morefunPos.height);
+		this.touchShareRect = new Rect(this.sharePos.x, Screen.height - this.sharePos.y - this.sharePos.height, this.sharePos.width, this.sharePos.height);
+		this.touchRateRect = new Rect(this.ratePos.x, Screen.height - this.ratePos.y - this.ratePos.height, this.ratePos.width, this.ratePos.height);
+		this.touchManuRect = new Rect(this.manuPos.x, Screen.height - this.manuPos.y - this.manuPos.height, this.manuPos.width, this.manuPos.height);
+		this.touchResumeRect = new Rect(this.resumePos.x, Screen.height - this.resumePos.y - this.resumePos.height, this.resumePos.width, this.resumePos.height);
+		this.touchRestartRect = new Rect(this.restartPos.x, Screen.height - this.restartPos.y - this.restartPos.height, this.restartPos.width, this.restartPos.height);
+		this.touchYesRect = new Rect(this.yesPos.x, Screen.height - this.yesPos.y - this.yesPos.height, this.yesPos.width, this.yesPos.height);
+		this.touchNoRect = new Rect(this.noPos.x, Screen.height - this.noPos.y - this.noPos.height, this.noPos.width, this.noPos.height);
 		// The hit rects above are built from positions that Awake computed, so they rely on Awake
 		// running first.
-		base.Invoke("adsfun", 0.1f);
+		Invoke("adsfun", 0.1f);
 	}
 
 	private void Update()
@@ -391,61 +387,61 @@ public class GameGUI : MonoBehaviour
 				// side as press feedback.
 				if (!this.touchPlayRect.Contains(Input.GetTouch(0).position))
 				{
-					this.playRect = new Rect((float)this.playPos.x, (float)this.playPos.y, (float)this.playPos.width, (float)this.playPos.height);
+					this.playRect = new Rect(this.playPos.x, this.playPos.y, this.playPos.width, this.playPos.height);
 				}
 				else
 				{
-					this.playRect = new Rect((float)(this.playPos.x - 10), (float)(this.playPos.y - 10), (float)(this.playPos.width + 20), (float)(this.playPos.height + 20));
+					this.playRect = new Rect(this.playPos.x - 10, this.playPos.y - 10, this.playPos.width + 20, this.playPos.height + 20);
 				}
 				if (!this.touchRateRect.Contains(Input.GetTouch(0).position))
 				{
-					this.rateRect = new Rect((float)this.ratePos.x, (float)this.ratePos.y, (float)this.ratePos.width, (float)this.ratePos.height);
+					this.rateRect = new Rect(this.ratePos.x, this.ratePos.y, this.ratePos.width, this.ratePos.height);
 				}
 				else
 				{
-					this.rateRect = new Rect((float)(this.ratePos.x - 10), (float)(this.ratePos.y - 10), (float)(this.ratePos.width + 20), (float)(this.ratePos.height + 20));
+					this.rateRect = new Rect(this.ratePos.x - 10, this.ratePos.y - 10, this.ratePos.width + 20, this.ratePos.height + 20);
 				}
 				if (!this.touchShareRect.Contains(Input.GetTouch(0).position))
 				{
-					this.shareRect = new Rect((float)this.sharePos.x, (float)this.sharePos.y, (float)this.sharePos.width, (float)this.sharePos.height);
+					this.shareRect = new Rect(this.sharePos.x, this.sharePos.y, this.sharePos.width, this.sharePos.height);
 				}
 				else
 				{
-					this.shareRect = new Rect((float)(this.sharePos.x - 10), (float)(this.sharePos.y - 10), (float)(this.sharePos.width + 20), (float)(this.sharePos.height + 20));
+					this.shareRect = new Rect(this.sharePos.x - 10, this.sharePos.y - 10, this.sharePos.width + 20, this.sharePos.height + 20);
 				}
 				if (!this.touchMoreAppsRect.Contains(Input.GetTouch(0).position))
 				{
-					this.moreAppsRect = new Rect((float)this.morefunPos.x, (float)this.morefunPos.y, (float)this.morefunPos.width, (float)this.morefunPos.height);
+					this.moreAppsRect = new Rect(this.morefunPos.x, this.morefunPos.y, this.morefunPos.width, this.morefunPos.height);
 				}
 				else
 				{
-					this.moreAppsRect = new Rect((float)(this.morefunPos.x - 10), (float)(this.morefunPos.y - 10), (float)(this.morefunPos.width + 20), (float)(this.morefunPos.height + 20));
+					this.moreAppsRect = new Rect(this.morefunPos.x - 10, this.morefunPos.y - 10, this.morefunPos.width + 20, this.morefunPos.height + 20);
 				}
 				if (!this.touchYesRect.Contains(Input.GetTouch(0).position))
 				{
-					this.yesRect = new Rect((float)this.yesPos.x, (float)this.yesPos.y, (float)this.yesPos.width, (float)this.yesPos.height);
+					this.yesRect = new Rect(this.yesPos.x, this.yesPos.y, this.yesPos.width, this.yesPos.height);
 				}
 				else
 				{
-					this.yesRect = new Rect((float)(this.yesPos.x - 10), (float)(this.yesPos.y - 10), (float)(this.yesPos.width + 20), (float)(this.yesPos.height + 20));
+					this.yesRect = new Rect(this.yesPos.x - 10, this.yesPos.y - 10, this.yesPos.width + 20, this.yesPos.height + 20);
 				}
 				if (!this.touchNoRect.Contains(Input.GetTouch(0).position))
 				{
-					this.noRect = new Rect((float)this.noPos.x, (float)this.noPos.y, (float)this.noPos.width, (float)this.noPos.height);
+					this.noRect = new Rect(this.noPos.x, this.noPos.y, this.noPos.width, this.noPos.height);
 				}
 				else
 				{
-					this.noRect = new Rect((float)(this.noPos.x - 10), (float)(this.noPos.y - 10), (float)(this.noPos.width + 20), (float)(this.noPos.height + 20));
+					this.noRect = new Rect(this.noPos.x - 10, this.noPos.y - 10, this.noPos.width + 20, this.noPos.height + 20);
 				}
 			}
 			else
 			{
-				this.playRect = new Rect((float)this.playPos.x, (float)this.playPos.y, (float)this.playPos.width, (float)this.playPos.height);
-				this.rateRect = new Rect((float)this.ratePos.x, (float)this.ratePos.y, (float)this.ratePos.width, (float)this.ratePos.height);
-				this.shareRect = new Rect((float)this.sharePos.x, (float)this.sharePos.y, (float)this.sharePos.width, (float)this.sharePos.height);
-				this.moreAppsRect = new Rect((float)this.morefunPos.x, (float)this.morefunPos.y, (float)this.morefunPos.width, (float)this.morefunPos.height);
-				this.noRect = new Rect((float)this.noPos.x, (float)this.noPos.y, (float)this.noPos.width, (float)this.noPos.height);
-				this.yesRect = new Rect((float)this.yesPos.x, (float)this.yesPos.y, (float)this.yesPos.width, (float)this.yesPos.height);
+				this.playRect = new Rect(this.playPos.x, this.playPos.y, this.playPos.width, this.playPos.height);
+				this.rateRect = new Rect(this.ratePos.x, this.ratePos.y, this.ratePos.width, this.ratePos.height);
+				this.shareRect = new Rect(this.sharePos.x, this.sharePos.y, this.sharePos.width, this.sharePos.height);
+				this.moreAppsRect = new Rect(this.morefunPos.x, this.morefunPos.y, this.morefunPos.width, this.morefunPos.height);
+				this.noRect = new Rect(this.noPos.x, this.noPos.y, this.noPos.width, this.noPos.height);
+				this.yesRect = new Rect(this.yesPos.x, this.yesPos.y, this.yesPos.width, this.yesPos.height);
 			}
 		}
 		if (!GameGUI.touch)
@@ -457,34 +453,34 @@ public class GameGUI : MonoBehaviour
 		{
 			if (!this.touchManuRect.Contains(Input.GetTouch(0).position))
 			{
-				this.manuRect = new Rect((float)this.manuPos.x, (float)this.manuPos.y, (float)this.manuPos.width, (float)this.manuPos.height);
+				this.manuRect = new Rect(this.manuPos.x, this.manuPos.y, this.manuPos.width, this.manuPos.height);
 			}
 			else
 			{
-				this.manuRect = new Rect((float)(this.manuPos.x - 10), (float)(this.manuPos.y - 10), (float)(this.manuPos.width + 20), (float)(this.manuPos.height + 20));
+				this.manuRect = new Rect(this.manuPos.x - 10, this.manuPos.y - 10, this.manuPos.width + 20, this.manuPos.height + 20);
 			}
 			if (!this.touchResumeRect.Contains(Input.GetTouch(0).position))
 			{
-				this.resumeRect = new Rect((float)this.resumePos.x, (float)this.resumePos.y, (float)this.resumePos.width, (float)this.resumePos.height);
+				this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
 			}
 			else
 			{
-				this.resumeRect = new Rect((float)(this.resumePos.x - 10), (float)(this.resumePos.y - 10), (float)(this.resumePos.width + 20), (float)(this.resumePos.height + 20));
+				this.resumeRect = new Rect(this.resumePos.x - 10, this.resumePos.y - 10, this.resumePos.width + 20, this.resumePos.height + 20);
 			}
 			if (!this.touchRestartRect.Contains(Input.GetTouch(0).position))
 			{
-				this.restartRect = new Rect((float)this.restartPos.x, (float)this.restartPos.y, (float)this.restartPos.width, (float)this.restartPos.height);
+				this.restartRect = new Rect(this.restartPos.x, this.restartPos.y, this.restartPos.width, this.restartPos.height);
 				// This return exits Update early, but it is the last step for the in-game case
 				// anyway.
 				return;
 			}
-			this.restartRect = new Rect((float)(this.restartPos.x - 10), (float)(this.restartPos.y - 10), (float)(this.restartPos.width + 20), (float)(this.restartPos.height + 20));
+			this.restartRect = new Rect(this.restartPos.x - 10, this.restartPos.y - 10, this.restartPos.width + 20, this.restartPos.height + 20);
 		}
 		else
 		{
-			this.manuRect = new Rect((float)this.manuPos.x, (float)this.manuPos.y, (float)this.manuPos.width, (float)this.manuPos.height);
-			this.resumeRect = new Rect((float)this.resumePos.x, (float)this.resumePos.y, (float)this.resumePos.width, (float)this.resumePos.height);
-			this.restartRect = new Rect((float)this.restartPos.x, (float)this.restartPos.y, (float)this.restartPos.width, (float)this.restartPos.height);
+			this.manuRect = new Rect(this.manuPos.x, this.manuPos.y, this.manuPos.width, this.manuPos.height);
+			this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
+			this.restartRect = new Rect(this.restartPos.x, this.restartPos.y, this.restartPos.width, this.restartPos.height);
 		}
 	}
 
@@ -498,13 +494,13 @@ public class GameGUI : MonoBehaviour
 			int scoreX = 10;
 			int scoreY = Screen.height - scoreHeight;
 			// The score is drawn bottom-left in a box sized at a fifth of the screen width.
-			GUI.Label(new Rect((float)scoreX, (float)scoreY, (float)scoreWidth, (float)scoreHeight), string.Concat(string.Empty, GameGUI.score), this.scoreStyle);
+			GUI.Label(new Rect(scoreX, scoreY, scoreWidth, scoreHeight), GameGUI.score.ToString(), this.scoreStyle);
 			int pauseWidth = Screen.width / 3;
 			int pauseHeight = pauseWidth / 2;
 			int pauseY = Screen.height - pauseHeight;
 			// The pause button toggles both audio and timeScale. Time.timeScale = 0 freezes
 			// physics and scaled time, but OnGUI keeps running, so the pause menu still responds.
-			if (GUI.Button(new Rect((float)(Screen.width - pauseWidth), (float)pauseY, (float)pauseWidth, (float)pauseHeight), this.pauseTexture))
+			if (GUI.Button(new Rect(Screen.width - pauseWidth, pauseY, pauseWidth, pauseHeight), this.pauseTexture))
 			{
 				GameGUI.pause = !GameGUI.pause;
 				if (!GameGUI.pause)
@@ -526,8 +522,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (GameGUI.pause)
 			{
-				GUI.Box(new Rect((float)this.dialogPos.x, (float)this.dialogPos.y, (float)this.dialogPos.width, (float)this.dialogPos.height), string.Empty, this.dialogstyle);
-				GUI.Box(new Rect((float)this.labelPos.x, (float)this.labelPos.y, (float)this.labelPos.width, (float)this.labelPos.height), string.Empty, this.pauseLabelStyle);
+				GUI.Box(new Rect(this.dialogPos.x, this.dialogPos.y, this.dialogPos.width, this.dialogPos.height), string.Empty, this.dialogstyle);
+				GUI.Box(new Rect(this.labelPos.x, this.labelPos.y, this.labelPos.width, this.labelPos.height), string.Empty, this.pauseLabelStyle);
 				// The menu rect draws mybuttonStyle1 (ManuTexture) and returns to level 0. It
 				// clears touch so the start menu shows after the load.
 				if (GUI.Button(this.manuRect, string.Empty, this.mybuttonStyle1))
@@ -576,46 +572,46 @@ public class GameGUI : MonoBehaviour
 		{
 			return;
 		}
-		GUI.Box(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, this.dialogstyle);
-		GUI.Box(new Rect((float)this.gameTitlePos.x, (float)this.gameTitlePos.y, (float)this.gameTitlePos.width, (float)this.gameTitlePos.height), string.Empty, this.gameTilteStyle);
+		GUI.Box(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, this.dialogstyle);
+		GUI.Box(new Rect(this.gameTitlePos.x, this.gameTitlePos.y, this.gameTitlePos.width, this.gameTitlePos.height), string.Empty, this.gameTilteStyle);
 		// While the quit dialog is open, Play is not drawn, which blocks starting the game behind
 		// it.
 		if (!this.quitStatus && GUI.Button(this.playRect, string.Empty, this.Playstyle) && !this.quitStatus)
 		{
 			GameGUI.touch = true;
-			MonoBehaviour.print("play");
+			print("play");
 			this.ads.BroadcastMessage("OnHideBAnnerButtonClick", 0.1f);
 		}
 		// The mute and not-mute branches are exclusive, so only one music button is drawn per
 		// pass. Changing mute inside the first branch does not make the second one draw in the
 		// same pass, because GUI.Button returns true only on the click event.
-		if (GameGUI.mute && GUI.Button(new Rect((float)this.musicPos.x, (float)this.musicPos.y, (float)this.musicPos.width, (float)this.musicPos.height), string.Empty, this.silentButtonstyle))
+		if (GameGUI.mute && GUI.Button(new Rect(this.musicPos.x, this.musicPos.y, this.musicPos.width, this.musicPos.height), string.Empty, this.silentButtonstyle))
 		{
 			GameGUI.mute = false;
 		}
-		if (!GameGUI.mute && GUI.Button(new Rect((float)this.musicPos.x, (float)this.musicPos.y, (float)this.musicPos.width, (float)this.musicPos.height), string.Empty, this.musicButtonstyle))
+		if (!GameGUI.mute && GUI.Button(new Rect(this.musicPos.x, this.musicPos.y, this.musicPos.width, this.musicPos.height), string.Empty, this.musicButtonstyle))
 		{
 			GameGUI.mute = true;
 		}
-		if (GameGUI.effects && GUI.Button(new Rect((float)this.effectsPos.x, (float)this.effectsPos.y, (float)this.effectsPos.width, (float)this.effectsPos.height), string.Empty, this.effectsOffButtonstyle))
+		if (GameGUI.effects && GUI.Button(new Rect(this.effectsPos.x, this.effectsPos.y, this.effectsPos.width, this.effectsPos.height), string.Empty, this.effectsOffButtonstyle))
 		{
 			GameGUI.effects = false;
 		}
-		if (!GameGUI.effects && GUI.Button(new Rect((float)this.effectsPos.x, (float)this.effectsPos.y, (float)this.effectsPos.width, (float)this.effectsPos.height), string.Empty, this.effectsOnButtonstyle))
+		if (!GameGUI.effects && GUI.Button(new Rect(this.effectsPos.x, this.effectsPos.y, this.effectsPos.width, this.effectsPos.height), string.Empty, this.effectsOnButtonstyle))
 		{
 			GameGUI.effects = true;
 		}
 		if (this.quitStatus)
 		{
-			GUI.Box(new Rect((float)this.quitPos.x, (float)this.quitPos.y, (float)this.quitPos.width, (float)this.quitPos.height), string.Empty, this.quitStyle);
+			GUI.Box(new Rect(this.quitPos.x, this.quitPos.y, this.quitPos.width, this.quitPos.height), string.Empty, this.quitStyle);
 			if (GUI.Button(this.yesRect, string.Empty, this.yesButtonStyle))
 			{
-				MonoBehaviour.print("yesssss");
+				print("yesssss");
 				Application.Quit();
 			}
 			if (GUI.Button(this.noRect, string.Empty, this.noButtonStyle))
 			{
-				MonoBehaviour.print("nooooo");
+				print("nooooo");
 				this.quitStatus = false;
 				return;
 			}

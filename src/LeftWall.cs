@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,10 +6,6 @@ using UnityEngine;
 public class LeftWall : MonoBehaviour
 {
 	public Texture2D right_Bee;
-
-	public LeftWall()
-	{
-	}
 
 	private void OnTriggerEnter(Collider theCollision)
 	{
