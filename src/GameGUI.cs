@@ -378,9 +378,8 @@ public class GameGUI : MonoBehaviour
 				}
 				this.quitStatus = !this.quitStatus;
 			}
-			// -2 is Unity's SleepTimeout.SystemSetting, so the menu lets the device sleep. In
-			// play, -1 (NeverSleep) keeps the screen on.
-			Screen.sleepTimeout = -2;
+			// The menu lets the device sleep; in play the screen is kept on.
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			if (Input.touchCount > 0)
 			{
 				// Only the first touch is tested. A pressed button is drawn 10 px larger on every
@@ -448,7 +447,7 @@ public class GameGUI : MonoBehaviour
 		{
 			return;
 		}
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		if (Input.touchCount > 0)
 		{
 			if (!this.touchManuRect.Contains(Input.GetTouch(0).position))
