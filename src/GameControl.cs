@@ -166,8 +166,7 @@ public class GameControl : MonoBehaviour
 	{
 		if (fire && playerTrans.activeSelf)
 		{
-			Transform explodeObject;
-			explodeObject = Instantiate(explode, firePos, Quaternion.identity) as Transform;
+			Instantiate(explode, firePos, Quaternion.identity);
 			// Pushing the player to z -6 takes it off the z 12 plane where platforms and pickups
 			// sit.
 			playerTrans.transform.position = new Vector3(playerTrans.transform.position.x, playerTrans.transform.position.y, -6f);
@@ -176,8 +175,7 @@ public class GameControl : MonoBehaviour
 
 		if (doubleGameStart && fire2 && player2.activeSelf)
 		{
-			Transform explodeObject;
-			explodeObject = Instantiate(explode, firePos, Quaternion.identity) as Transform;
+			Instantiate(explode, firePos, Quaternion.identity);
 			player2.transform.position = new Vector3(player2.transform.position.x, player2.transform.position.y, -6f);
 			fire2 = false;
 		}

@@ -300,7 +300,6 @@ public class Playermovement : MonoBehaviour
 			// a mine.
 			if (theCollision.gameObject.name.StartsWith ("Bee") && !boosterStatus) {
 
-					Transform col = theCollision.gameObject.transform;
 					crash = true;
 					if (!GameGUI.effects) {
 							audio.PlayOneShot (beeAudio);

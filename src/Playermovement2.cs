@@ -245,7 +245,6 @@ public class Playermovement2 : MonoBehaviour
 			rigidbody.AddForce (new Vector3 (0, -300, 0), ForceMode.Force);
 		}
 		if (theCollision.gameObject.name.StartsWith ("Bee") && !boosterStatus) {
-			Transform col = theCollision.gameObject.transform;
 			crash2 = true;
 			if (!GameGUI.effects) {
 				audio.PlayOneShot (beeAudio);
