@@ -24,9 +24,9 @@ public class GameControl : MonoBehaviour
 	public bool starBackground;
 	public bool gameStatus;
 	int gameHurdlesLogic = 1, coinBoxes = 1, count = 1;
-	float nextPlatformCheck = 20, i = 12, j = 6, curve = 10;
+	float nextPlatformCheck = 20, cloud1Sink = 12, cloud2Sink = 6, curve = 10;
 	public static ArrayList platforms, coinsArray, minesArray;
-	float k, feederCount;
+	float cloud3Sink, feederCount;
 	bool upper, cloudStatus;
 	int gameLogic = 0; public bool patrenLogic = false;
 	public static bool fire, fire2;
@@ -229,11 +229,11 @@ public class GameControl : MonoBehaviour
 				leftWall.position = new Vector3(leftWall.position.x, costForBackgrnd, leftWall.position.z);
 				rightwall.position = new Vector3(rightwall.position.x, costForBackgrnd, rightwall.position.z);
 
-				// These counters lower each cloud by 0.01 per climbing step (i / 10), so clouds
+				// These counters lower each cloud by 0.01 per climbing step (counter / 10), so clouds
 				// sink as the player climbs.
-				i = i + 0.1f;
-				j = j + 0.1f;
-				k+=0.1f;
+				cloud1Sink = cloud1Sink + 0.1f;
+				cloud2Sink = cloud2Sink + 0.1f;
+				cloud3Sink+=0.1f;
 			}
 			else if (height1 < height2 - 30)
 			{
@@ -257,9 +257,9 @@ public class GameControl : MonoBehaviour
 				backGround.position = new Vector3(backGround.position.x, ((costForBackgrnd / 1.12f) - 20), backGround.position.z);
 				leftWall.position = new Vector3(leftWall.position.x, costForBackgrnd, leftWall.position.z);
 				rightwall.position = new Vector3(rightwall.position.x, costForBackgrnd, rightwall.position.z);
-				i = i + 0.1f;
-				j = j + 0.1f;
-				k += 0.1f;
+				cloud1Sink = cloud1Sink + 0.1f;
+				cloud2Sink = cloud2Sink + 0.1f;
+				cloud3Sink += 0.1f;
 			}
 			else if (height1 < height2 - 30)
 			{
@@ -289,9 +289,9 @@ public class GameControl : MonoBehaviour
 					backGround.position = new Vector3(backGround.position.x, ((costForBackgrnd / 1.12f) - 20), backGround.position.z);
 					leftWall.position = new Vector3(leftWall.position.x, costForBackgrnd, leftWall.position.z);
 					rightwall.position = new Vector3(rightwall.position.x, costForBackgrnd, rightwall.position.z);
-					i = i + 0.1f;
-					j = j + 0.1f;
-					k += 0.1f;
+					cloud1Sink = cloud1Sink + 0.1f;
+					cloud2Sink = cloud2Sink + 0.1f;
+					cloud3Sink += 0.1f;
 
 					// Players are only dropped while the camera is rising. A player more than 20
 					// below is disabled, and play continues in the single-player branch above.
@@ -421,10 +421,10 @@ public class GameControl : MonoBehaviour
 						// carries the phase's pickup, and every 9th or 10th carries a mine.
 						if (count % 7 == 0)
 						{
-							Transform coin2;
-							coin2 = Instantiate(booster, new Vector3(x, platformSpawnHeight + 3.3f, 12), Quaternion.identity) as Transform;
-							coin2.Rotate(90, 180, 0);
-							coinsArray.Add(coin2);
+							Transform booster2;
+							booster2 = Instantiate(booster, new Vector3(x, platformSpawnHeight + 3.3f, 12), Quaternion.identity) as Transform;
+							booster2.Rotate(90, 180, 0);
+							coinsArray.Add(booster2);
 						}
 
 						if (count % 9 == 0)
@@ -440,10 +440,10 @@ public class GameControl : MonoBehaviour
 
 						if (count % 7 == 0)
 						{
-							Transform coin2;
-							coin2 = Instantiate(feeder, new Vector3(x, platformSpawnHeight + 3, 12), Quaternion.identity) as Transform;
-							coin2.Rotate(90, 180, 0);
-							coinsArray.Add(coin2);
+							Transform feeder2;
+							feeder2 = Instantiate(feeder, new Vector3(x, platformSpawnHeight + 3, 12), Quaternion.identity) as Transform;
+							feeder2.Rotate(90, 180, 0);
+							coinsArray.Add(feeder2);
 						}
 
 						if (count % 10 == 0)
@@ -479,17 +479,17 @@ public class GameControl : MonoBehaviour
 						if (count % 7 == 0)
 						{
 
-							Transform mine2;
-							mine2 = Instantiate(bee, new Vector3(x, platformSpawnHeight + 2f, 12), Quaternion.identity) as Transform;
-							mine2.Rotate(90, 180, 0);
+							Transform bee2;
+							bee2 = Instantiate(bee, new Vector3(x, platformSpawnHeight + 2f, 12), Quaternion.identity) as Transform;
+							bee2.Rotate(90, 180, 0);
 							// The bee's audio is muted when GameGUI.effects is set.
 							if (GameGUI.effects)
 							{
-								mine2.GetComponent<AudioSource>().mute = true;
+								bee2.GetComponent<AudioSource>().mute = true;
 							}
 							
-							mine2.GetComponent<Rigidbody>().AddForce(new Vector3(300, 0, 0));
-							coinsArray.Add(mine2);
+							bee2.GetComponent<Rigidbody>().AddForce(new Vector3(300, 0, 0));
+							coinsArray.Add(bee2);
 						}
 					}
 				}
@@ -552,14 +552,14 @@ public class GameControl : MonoBehaviour
 	public void generateClouds()
 	{
 		// Each cloud sits 13 above the camera and sinks by its counter / 10.
-		Cloud1.position = new Vector3(Cloud1.position.x, transform.position.y + 13 - (i / 10), Cloud1.position.z);
+		Cloud1.position = new Vector3(Cloud1.position.x, transform.position.y + 13 - (cloud1Sink / 10), Cloud1.position.z);
 		if (middle)
 		{
-		Cloud2.position = new Vector3(Cloud2.position.x, transform.position.y + 13 - (j / 10), Cloud2.position.z);
+		Cloud2.position = new Vector3(Cloud2.position.x, transform.position.y + 13 - (cloud2Sink / 10), Cloud2.position.z);
 		}
 		if(lower)
 		{
-			Cloud3.position = new Vector3(Cloud3.position.x, transform.position.y + 13 - (k / 10), Cloud3.position.z);
+			Cloud3.position = new Vector3(Cloud3.position.x, transform.position.y + 13 - (cloud3Sink / 10), Cloud3.position.z);
 		}
 		// When a cloud drops below camera+4, the next layer is created once. The middlelogic and
 		// lowerlogic flags stop repeat Instantiate calls.
@@ -568,8 +568,8 @@ public class GameControl : MonoBehaviour
 			middle = true;
 			if (middle && !middlelogic)
 			{
-				j = 0;
-				Cloud2 = Instantiate(middleCloud, new Vector3(-14, transform.position.y + 13 - (j / 10), 25), Quaternion.identity) as Transform;
+				cloud2Sink = 0;
+				Cloud2 = Instantiate(middleCloud, new Vector3(-14, transform.position.y + 13 - (cloud2Sink / 10), 25), Quaternion.identity) as Transform;
 				middlelogic = true;
 			}
 		}
@@ -580,8 +580,8 @@ public class GameControl : MonoBehaviour
 				lower = true;
 				if (lower && !lowerlogic)
 				{
-					k = 0;
-					Cloud3 = Instantiate(lowerCloud, new Vector3(-14, transform.position.y + 13 - (k / 10), 25), Quaternion.identity) as Transform;
+					cloud3Sink = 0;
+					Cloud3 = Instantiate(lowerCloud, new Vector3(-14, transform.position.y + 13 - (cloud3Sink / 10), 25), Quaternion.identity) as Transform;
 					lowerlogic = true;
 				}
 			}
@@ -590,23 +590,23 @@ public class GameControl : MonoBehaviour
 		// is reset.
 		if (Cloud1.position.y < transform.position.y - 13)
 		{
-			i = 0;
-			Cloud1.position = new Vector3(-14, transform.position.y + 13 - (i / 10), Cloud1.position.z);
+			cloud1Sink = 0;
+			Cloud1.position = new Vector3(-14, transform.position.y + 13 - (cloud1Sink / 10), Cloud1.position.z);
 		}
 		if (middle)
 		{
 			if (Cloud2.position.y < transform.position.y - 13)
 			{
-				j = 0;
-				Cloud2.position = new Vector3(-14, transform.position.y + 13 - (j / 10), Cloud2.position.z);
+				cloud2Sink = 0;
+				Cloud2.position = new Vector3(-14, transform.position.y + 13 - (cloud2Sink / 10), Cloud2.position.z);
 			}
 		}
 		if (lower)
 		{
 			if (Cloud3.position.y < transform.position.y - 13)
 			{
-				k = 0;
-				Cloud3.position = new Vector3(-14, transform.position.y + 13 - (k / 10), Cloud3.position.z);
+				cloud3Sink = 0;
+				Cloud3.position = new Vector3(-14, transform.position.y + 13 - (cloud3Sink / 10), Cloud3.position.z);
 			}
 		}
 	}

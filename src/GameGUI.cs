@@ -240,18 +240,18 @@ public class GameGUI : MonoBehaviour
 		this.manuPos.width = this.dialogPos.width / 3;
 		this.manuPos.height = this.manuPos.width / 2;
 		this.manuPos.x = this.labelPos.x;
-		// Menu, restart and resume are stacked vertically with a half-button gap after the label.
+		// Menu, resume and restart are stacked vertically with a half-button gap after the label.
 		// For example, on a 720-wide screen the label is 240x120 at y=H/6. Each button is 240x120,
 		// and successive buttons start 240 px apart.
 		this.manuPos.y = this.labelPos.y + this.labelPos.height + this.manuPos.height / 2;
-		this.restartPos.width = this.dialogPos.width / 3;
-		this.restartPos.height = this.restartPos.width / 2;
-		this.restartPos.x = this.manuPos.x;
-		this.restartPos.y = this.manuPos.y + this.manuPos.height * 2;
 		this.resumePos.width = this.dialogPos.width / 3;
 		this.resumePos.height = this.resumePos.width / 2;
 		this.resumePos.x = this.manuPos.x;
-		this.resumePos.y = this.restartPos.y + this.restartPos.height * 2;
+		this.resumePos.y = this.manuPos.y + this.manuPos.height * 2;
+		this.restartPos.width = this.dialogPos.width / 3;
+		this.restartPos.height = this.restartPos.width / 2;
+		this.restartPos.x = this.manuPos.x;
+		this.restartPos.y = this.resumePos.y + this.resumePos.height * 2;
 		// Integer division throughout these layouts truncates. For example, a width of 1080/4 =
 		// 270 gives a height of 135, but 270/2 stays exact only for even widths.
 		this.status = this.music;
@@ -355,8 +355,8 @@ public class GameGUI : MonoBehaviour
 		this.touchShareRect = new Rect(this.sharePos.x, Screen.height - this.sharePos.y - this.sharePos.height, this.sharePos.width, this.sharePos.height);
 		this.touchRateRect = new Rect(this.ratePos.x, Screen.height - this.ratePos.y - this.ratePos.height, this.ratePos.width, this.ratePos.height);
 		this.touchManuRect = new Rect(this.manuPos.x, Screen.height - this.manuPos.y - this.manuPos.height, this.manuPos.width, this.manuPos.height);
-		this.touchResumeRect = new Rect(this.resumePos.x, Screen.height - this.resumePos.y - this.resumePos.height, this.resumePos.width, this.resumePos.height);
 		this.touchRestartRect = new Rect(this.restartPos.x, Screen.height - this.restartPos.y - this.restartPos.height, this.restartPos.width, this.restartPos.height);
+		this.touchResumeRect = new Rect(this.resumePos.x, Screen.height - this.resumePos.y - this.resumePos.height, this.resumePos.width, this.resumePos.height);
 		this.touchYesRect = new Rect(this.yesPos.x, Screen.height - this.yesPos.y - this.yesPos.height, this.yesPos.width, this.yesPos.height);
 		this.touchNoRect = new Rect(this.noPos.x, Screen.height - this.noPos.y - this.noPos.height, this.noPos.width, this.noPos.height);
 		// The hit rects above are built from positions that Awake computed, so they rely on Awake
@@ -458,28 +458,28 @@ public class GameGUI : MonoBehaviour
 			{
 				this.manuRect = new Rect(this.manuPos.x - 10, this.manuPos.y - 10, this.manuPos.width + 20, this.manuPos.height + 20);
 			}
-			if (!this.touchResumeRect.Contains(Input.GetTouch(0).position))
-			{
-				this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
-			}
-			else
-			{
-				this.resumeRect = new Rect(this.resumePos.x - 10, this.resumePos.y - 10, this.resumePos.width + 20, this.resumePos.height + 20);
-			}
 			if (!this.touchRestartRect.Contains(Input.GetTouch(0).position))
 			{
 				this.restartRect = new Rect(this.restartPos.x, this.restartPos.y, this.restartPos.width, this.restartPos.height);
+			}
+			else
+			{
+				this.restartRect = new Rect(this.restartPos.x - 10, this.restartPos.y - 10, this.restartPos.width + 20, this.restartPos.height + 20);
+			}
+			if (!this.touchResumeRect.Contains(Input.GetTouch(0).position))
+			{
+				this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
 				// This return exits Update early, but it is the last step for the in-game case
 				// anyway.
 				return;
 			}
-			this.restartRect = new Rect(this.restartPos.x - 10, this.restartPos.y - 10, this.restartPos.width + 20, this.restartPos.height + 20);
+			this.resumeRect = new Rect(this.resumePos.x - 10, this.resumePos.y - 10, this.resumePos.width + 20, this.resumePos.height + 20);
 		}
 		else
 		{
 			this.manuRect = new Rect(this.manuPos.x, this.manuPos.y, this.manuPos.width, this.manuPos.height);
-			this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
 			this.restartRect = new Rect(this.restartPos.x, this.restartPos.y, this.restartPos.width, this.restartPos.height);
+			this.resumeRect = new Rect(this.resumePos.x, this.resumePos.y, this.resumePos.width, this.resumePos.height);
 		}
 	}
 
@@ -533,7 +533,7 @@ public class GameGUI : MonoBehaviour
 					GameGUI.touch = false;
 				}
 				// This rect's style uses resumeTexture. It unpauses in place and hides the banner.
-				if (GUI.Button(this.restartRect, string.Empty, this.mybuttonStyle2))
+				if (GUI.Button(this.resumeRect, string.Empty, this.mybuttonStyle2))
 				{
 					this.ads.BroadcastMessage("OnHideBAnnerButtonClick", 0.5f);
 					GameGUI.pause = false;
@@ -542,7 +542,7 @@ public class GameGUI : MonoBehaviour
 				}
 				// This rect's style uses ReplayTexture. It reloads level 0 while keeping touch
 				// true, so play resumes directly without the start menu.
-				if (GUI.Button(this.resumeRect, string.Empty, this.mybuttonStyle3))
+				if (GUI.Button(this.restartRect, string.Empty, this.mybuttonStyle3))
 				{
 					AudioListener.pause = false;
 					Application.LoadLevel(0);
