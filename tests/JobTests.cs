@@ -352,7 +352,7 @@ public class JobTests
 		Assert.Equal(0.5f, offset + bee.renderer.material.mainTextureOffset.x);
 	}
 
-	// Issue: the clouds never appeared, as nothing set cloudStatus and upper.
+	// The clouds show only once StartGame has set cloudStatus and upper.
 	[Fact]
 	public void CameraWallsBackgroundAndCloudsFollowTheClimb()
 	{
@@ -426,7 +426,7 @@ public class JobTests
 		Assert.NotNull(Play.Drawn("play"));
 	}
 
-	// Issue: pause stayed set after the pause menu's Menu or replay-style button reloaded level 0.
+	// Pause is cleared when the pause menu's Menu or replay-style button reloads level 0.
 	[Fact]
 	public void PauseStopsTimeAndItsMenuResumesReplaysOrLeaves()
 	{

@@ -36,8 +36,7 @@ public class RuleTests
 		Assert.Equal(12, Play.Player.position.z);
 	}
 
-	// Issue: Playermovement.StartGame, which mutes the player when effects are off, was never
-	// called.
+	// Playermovement.StartGame, which mutes the player when effects are off, runs in Awake.
 	[Fact]
 	public void WithEffectsOffThePlayerIsMutedInTheNextRun()
 	{
