@@ -229,8 +229,8 @@ public class GameControl : MonoBehaviour
 				leftWall.position = new Vector3(leftWall.position.x, costForBackgrnd, leftWall.position.z);
 				rightwall.position = new Vector3(rightwall.position.x, costForBackgrnd, rightwall.position.z);
 
-				// These counters lower each cloud by 0.01 per climbing step (counter / 10), so clouds
-				// sink as the player climbs.
+				// These counters lower each cloud by 0.01 per climbing step (counter / 10), so
+				// clouds sink as the player climbs.
 				cloud1Sink = cloud1Sink + 0.1f;
 				cloud2Sink = cloud2Sink + 0.1f;
 				cloud3Sink+=0.1f;
